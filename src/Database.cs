@@ -20,7 +20,7 @@ namespace Data_Manager
                 connection.Open();
                 return true;
             }
-            catch (OleDbException e) { MessageBox.Show("Database Error: " + e.Message.ToString()); return false; }
+            catch (OleDbException e) { MessageBox.Show("Database Error: " + e.Message); return false; }
         }
         public static bool getDataSource()
         {
@@ -40,17 +40,16 @@ namespace Data_Manager
         {
             // Only an open connection is closed, so calling this twice is harmless once a source
             // is chosen.
-            if (connection.State == System.Data.ConnectionState.Open)
+            if (connection.State == ConnectionState.Open)
             {
                 connection.Close();
             }
         }
         public static List<string> GetTableList()
         {
-            DataTable dt = null;
             // The fourth restriction limits the schema rows to user tables, and column 2 of each
             // row holds the table name.
-            dt = connection.GetSchema("Tables", new string[] { null, null, null, "Table" });
+            DataTable dt = connection.GetSchema("Tables", new string[] { null, null, null, "Table" });
             List<string> tables = new List<string>();
             for (int i = 0; i < dt.Rows.Count; i++)
                 tables.Add(dt.Rows[i][2].ToString());
